@@ -16,6 +16,7 @@ public class WaterSpawner : MonoBehaviour
         // Start this is still the Inspector value, since Update has not run yet.
         water.GetComponent<Water>().speed = speed;
         GameObject waterObj = Instantiate(water, new Vector3(345, -3.7f, -0.4f), Quaternion.identity);
+        waters.Add(waterObj);
     }
     public void spawnWater()
     {
