@@ -106,19 +106,23 @@ namespace UnityEngine
             set
             {
                 double[] q = multiply(multiply(axisAngle(value.y, 0, 1, 0), axisAngle(value.x, 1, 0, 0)), axisAngle(value.z, 0, 0, 1));
-                this = new Quaternion((float)q[0], (float)q[1], (float)q[2], (float)q[3]);
+                this = fromDoubles(q);
             }
         }
 
         public static Quaternion AngleAxis(float angle, Vector3 axis)
         {
             double[] q = axisAngle(angle, axis.x / axis.magnitude, axis.y / axis.magnitude, axis.z / axis.magnitude);
-            return new Quaternion((float)q[0], (float)q[1], (float)q[2], (float)q[3]);
+            return fromDoubles(q);
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
-            double[] q = multiply(new double[] { a.x, a.y, a.z, a.w }, new double[] { b.x, b.y, b.z, b.w });
+            return fromDoubles(multiply(new double[] { a.x, a.y, a.z, a.w }, new double[] { b.x, b.y, b.z, b.w }));
+        }
+
+        static Quaternion fromDoubles(double[] q)
+        {
             return new Quaternion((float)q[0], (float)q[1], (float)q[2], (float)q[3]);
         }
 
