@@ -88,7 +88,7 @@ public class ADManager : MonoBehaviour
         //TR: Sayfa reklamını iste
         if (videoAdShow)
         {
-            if (pageAd.IsLoaded())
+            if (pageAd != null && pageAd.IsLoaded())
             {
                 pageAd.Show();
                 videoAdShow = false;
@@ -258,12 +258,13 @@ TR: AdMob'tan alınan profesyonel kullanıcılar için geri aramalar. Lütfen on
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
-        // A close counts as a revive only if OnAdRewarded set rewarded first. The flag is cleared
-        // so the next ad starts unrewarded.
+        // A close counts as a revive only if OnAdRewarded set rewarded first. The flags are cleared
+        // so the next ad starts unrewarded and an earlier leave does not end the game.
         if (rewarded)
         {
             rewardPlayer = true;
             rewarded = false;
+            resetPlayer = false;
         }
         else
         {
@@ -285,7 +286,7 @@ TR: AdMob'tan alınan profesyonel kullanıcılar için geri aramalar. Lütfen on
     }
 
     /// <summary>
-    /// Leaving the app from the ad ends the game.
+    /// Leaving the app from the ad ends the game, unless the ad is then watched to its end.
     /// </summary>
     public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)
     {
@@ -293,10 +294,12 @@ TR: AdMob'tan alınan profesyonel kullanıcılar için geri aramalar. Lütfen on
     }
 
     /// <summary>
-    /// A failed rewarded load still sets rewardPlayer, so the next Update revives the player.
+    /// A failed rewarded load revives the player only while a revive is requested, and ends that
+    /// request.
     /// </summary>
     public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
-        rewardPlayer = true;
+        rewardPlayer = rewardAdShow;
+        rewardAdShow = false;
     }
 }

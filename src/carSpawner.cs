@@ -81,6 +81,7 @@ public class CarSpawner : MonoBehaviour
             }
             SpawnCar(next,0);
             lastPos = next;
+            time = 0;
             // The chance of a second car is 20*d percent, e.g. 40% at level 2 and about 96% at d
             // 4.8.
             if (Random.Range(0, 100) < 20*d)
@@ -103,7 +104,6 @@ public class CarSpawner : MonoBehaviour
             {
                 spawnNextRound = true;
             }
-            time = 0;
         }
         time += Time.deltaTime;
     }

@@ -26,7 +26,7 @@ public class circleTimer : MonoBehaviour
             if(times == 200)
             {
                 SceneManager.LoadScene("Main");
-                this.timerFinished = false;
+                this.timerFinished = true;
             }
             else if(time >= 0.025)
             {

@@ -178,16 +178,25 @@ public class RunTests
     }
 
     [Fact]
-    public void aRewardedVideoWatchedToItsEndRevives()
+    public void aRewardedVideoWatchedToItsEndRevivesEvenAfterLeavingTheApp()
     {
         Play.main();
         Play.frames(1);
         Play.carBesideBike(0);
         Play.frames(1);
         AdRecord.events.Clear();
-        GameObject.Find("ADManager").GetComponent<ADManager>().requestRewardAD();
-        Play.frames(2);
+        RewardBasedVideoAd.Instance.leaveApp = true;
+        try
+        {
+            GameObject.Find("ADManager").GetComponent<ADManager>().requestRewardAD();
+            Play.frames(3);
+        }
+        finally
+        {
+            RewardBasedVideoAd.Instance.leaveApp = false;
+        }
         Assert.Equal(new[] { "rewarded video shown" }, AdRecord.events);
+        Assert.Equal(1, Play.builds);
         Assert.False(Play.manager<Controller>().chancePanel.active);
         Assert.False(Play.bike.GetComponent<BikeMovement>().freeze);
         Assert.True(Play.manager<CarSpawner>().spawning);
@@ -215,26 +224,28 @@ public class RunTests
     }
 
     [Fact]
-    public void withoutTheAdMobVideoASkippedUnityAdEndsTheRun()
+    public void withoutAdMobAdsUnityAdsServeAndASkipEndsTheRun()
     {
         Play.main();
-        GameObject.Find("ADManager").GetComponent<ADManager>().enableRewarded = false;
-        RewardBasedVideoAd.Instance.LoadAd(new AdRequest.Builder().Build(), "");
+        ADManager ads = GameObject.Find("ADManager").GetComponent<ADManager>();
+        ads.rewarded_key = "";
+        ads.enableInterstitial = false;
         Play.frames(1);
+        Assert.False(Play.manager<CarSpawner>().spawning);
         Play.carBesideBike(0);
         Play.frames(1);
         AdRecord.events.Clear();
         Advertisement.result = ShowResult.Skipped;
         try
         {
-            GameObject.Find("ADManager").GetComponent<ADManager>().requestRewardAD();
+            ads.requestRewardAD();
             Play.frames(2);
         }
         finally
         {
             Advertisement.result = ShowResult.Finished;
         }
-        Assert.Equal("Unity Ads rewardedVideo shown", AdRecord.events[0]);
+        Assert.Equal(new[] { "Unity Ads rewardedVideo shown", "Unity Ads video shown" }, AdRecord.events);
         Assert.Equal(2, Play.builds);
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the AdMob SDK (GoogleMobileAds.Api, not its code): no network. A load with a unit
 // id succeeds and one with an empty id fails; a loaded ad shows once, and a rewarded video plays
-// to its end unless a test's own call sets closeEarly.
+// to its end unless a test's own call sets closeEarly (or leaveApp, to leave the app and return).
 using System;
 
 namespace GoogleMobileAds.Api
@@ -106,6 +106,7 @@ namespace GoogleMobileAds.Api
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         // Set only by a test's own call: the viewer closes the video before its end.
         public bool closeEarly;
+        public bool leaveApp;
         bool loaded;
 
         public void LoadAd(AdRequest request, string adUnitId)
@@ -130,6 +131,10 @@ namespace GoogleMobileAds.Api
             }
             loaded = false;
             AdRecord.add("rewarded video shown");
+            if (leaveApp)
+            {
+                OnAdLeavingApplication?.Invoke(this, EventArgs.Empty);
+            }
             if (!closeEarly)
             {
                 OnAdRewarded?.Invoke(this, new Reward());
