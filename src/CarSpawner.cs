@@ -34,10 +34,10 @@ public class CarSpawner : MonoBehaviour
         // units nearer in x and 4 higher.
         if (Random.Range(0,30) == 1 && !this.powerupMode)
         {
-            GameObject p = Instantiate(powerup, new Vector3((180 + d),-0.75f, posArray[pos]), Quaternion.identity) as GameObject;
+            GameObject p = Instantiate(powerup, new Vector3((180 + d),-0.75f, posArray[pos]), Quaternion.identity);
             p.gameObject.transform.position += new Vector3(-40,4,0);
         }
-        GameObject newCar = Instantiate(this.car, new Vector3((180+d), -0.75f, posArray[pos]), q) as GameObject;
+        GameObject newCar = Instantiate(this.car, new Vector3((180+d), -0.75f, posArray[pos]), q);
         activeCars.Add(newCar);
         carAmout++;
     }
@@ -48,8 +48,7 @@ public class CarSpawner : MonoBehaviour
     public void freezeAllCars(bool b)
     {
         this.spawning = !b;
-        var remoteGods = this.activeCars;
-        foreach(GameObject e in remoteGods)
+        foreach(GameObject e in this.activeCars)
         {
             e.GetComponent<Car>().freeze = b;
         }
