@@ -10,7 +10,7 @@ public class BikeMovement : MonoBehaviour
 {
 
     private Vector3 mainpos = Vector3.zero;
-    private Vector3 lastPostition;
+    private Vector3 lastPosition;
     public bool freeze = false;
     public tapController tc;
     // Update is called once per frame
@@ -69,9 +69,9 @@ public class BikeMovement : MonoBehaviour
     {
         // A z change above 0.1 since last frame counts as moving. Smaller changes ease the tilt
         // back.
-        if (transform.position.z < lastPostition.z - 0.1 || transform.position.z > lastPostition.z + 0.1)
+        if (transform.position.z < lastPosition.z - 0.1 || transform.position.z > lastPosition.z + 0.1)
         {
-            if (transform.position.z > lastPostition.z)
+            if (transform.position.z > lastPosition.z)
             {
                 // rotation.x is the quaternion component, not an angle. While moving, the tilt is
                 // kept between -0.58 and -0.42 at 100 degrees per second.
@@ -80,7 +80,7 @@ public class BikeMovement : MonoBehaviour
                     transform.Rotate(Vector3.up, 100 * Time.deltaTime);
                 }
             }
-            if (transform.position.z < lastPostition.z)
+            if (transform.position.z < lastPosition.z)
             {
                 if (transform.rotation.x > -0.58)
                 {
@@ -105,7 +105,7 @@ public class BikeMovement : MonoBehaviour
             }
         }
         // Stored after tilting, so the next frame compares against this frame's position.
-        lastPostition = transform.position;
+        lastPosition = transform.position;
     }
     void TouchMethod()
     {

@@ -10,7 +10,7 @@ public class CarSpawner : MonoBehaviour
     public bool spawning = false;
     public LowPolyWater.PolyWater poly;
     private int lastPos;
-    private int carAmout;
+    private int carAmount;
     public bool powerupMode;
     public List<GameObject> activeCars;
     private bool spawnNextRound = true;
@@ -29,7 +29,7 @@ public class CarSpawner : MonoBehaviour
         Quaternion q = new Quaternion();
         q.eulerAngles = new Vector3(-90, 0, 90);
         // Renames the prefab itself, so each clone is named after the current count.
-        car.transform.name = "car_" + carAmout.ToString();
+        car.transform.name = "car_" + carAmount.ToString();
         // About a 1-in-30 chance per car of a power-up, never in powerupMode. It is placed 40
         // units nearer in x and 4 higher.
         if (Random.Range(0,30) == 1 && !this.powerupMode)
@@ -39,7 +39,7 @@ public class CarSpawner : MonoBehaviour
         }
         GameObject newCar = Instantiate(this.car, new Vector3((180+d), -0.75f, posArray[pos]), q);
         activeCars.Add(newCar);
-        carAmout++;
+        carAmount++;
     }
 
     /// <summary>
