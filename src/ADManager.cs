@@ -78,7 +78,7 @@ public class ADManager : MonoBehaviour
                 {
                     // Only this Unity Ads path reports through HandleShowResult. AdMob results
                     // arrive through the rewardAD event handlers.
-                    ShowOptions option = new ShowOptions { resultCallback = HandleShowResult }; Advertisement.Show("rewardedVideo", option);
+                    Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = HandleShowResult });
                     rewardAdShow = false;
                 }
             }
@@ -110,8 +110,7 @@ public class ADManager : MonoBehaviour
     {
         // Initialise with the app key before the rewarded instance is taken and any ad is
         // requested.
-        string appId = app_key;
-        MobileAds.Initialize(appId);
+        MobileAds.Initialize(app_key);
         rewardAD = RewardBasedVideoAd.Instance;
         loadGoogleAds();
     }
@@ -124,9 +123,7 @@ public class ADManager : MonoBehaviour
         {
             return;
         }
-        string unitId = banner_key;
-
-        bannerAd = new BannerView(unitId, AdSize.Banner, AdPosition.Bottom);
+        bannerAd = new BannerView(banner_key, AdSize.Banner, AdPosition.Bottom);
         // Called when an ad request has successfully loaded.
         bannerAd.OnAdLoaded += HandleOnAdLoaded;
         AdRequest request = new AdRequest.Builder().Build();
@@ -207,9 +204,7 @@ public class ADManager : MonoBehaviour
         {
             return;
         }
-        string unitId = interstitial_key;
-        
-        pageAd = new InterstitialAd(unitId);
+        pageAd = new InterstitialAd(interstitial_key);
         AdRequest request = new AdRequest.Builder().Build();
         pageAd.LoadAd(request);
     }
@@ -241,14 +236,13 @@ public class ADManager : MonoBehaviour
         {
             return;
         }
-        string unitId = rewarded_key;
         AdRequest request = new AdRequest.Builder().Build();
         rewardAD.OnAdClosed += HandleRewardBasedVideoClosed;
         rewardAD.OnAdRewarded += HandleRewardBasedVideoRewarded;
         rewardAD.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
         rewardAD.OnAdFailedToLoad += HandleOnAdFailedToLoad;
         // Load the rewarded video ad with the request.
-        rewardAD.LoadAd(request, unitId);
+        rewardAD.LoadAd(request, rewarded_key);
     }
 
 
