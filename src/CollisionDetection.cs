@@ -34,9 +34,6 @@ public class CollisionDetection : MonoBehaviour
             // same car scoring twice in a row.
             if (GetComponent<Powerup>().powerupEnabled)
             {
-                if (collider == null)
-                {
-                }
                 if (col == collider)
                 {
                     return;
